@@ -13,8 +13,7 @@ namespace SYRIVO
         static ColorEdit()
         {
             textureStyle = new GUIStyle();
-            var textureStyleState = new GUIStyleState() { background = backgroundTexture };
-            textureStyle.normal = textureStyleState;
+            textureStyle.normal = new GUIStyleState() { background = backgroundTexture };
         }
 
         public static void DrawRect(Color color, float width, float height)

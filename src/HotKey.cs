@@ -108,8 +108,7 @@ namespace SYRIVO
                     }
                 }
 
-                var guiStyle = GUI.skin.label;
-                var size = guiStyle.CalcSize(toggleText);
+                var size = GUI.skin.label.CalcSize(toggleText);
 
                 // The extra 20 leaves room for the checkbox beside the label, so a 100 px label
                 // gets 120.
